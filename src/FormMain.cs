@@ -121,7 +121,7 @@ namespace cash_server
                     if (dir.Trim().Length == 0)
                     {
                         textBoxWorkDir.Focus();
-                        throw new Exception(labelWorkDir.Text + " not defined.");
+                        throw new Exception(labelWorkDir.Text.Replace("&", "") + " not defined.");
                     }
                     if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
                     // The stored work folder always ends in one backslash, so the subfolder names
@@ -285,7 +285,7 @@ namespace cash_server
                                     // configured output file. A bare name with no backslash is
                                     // placed beside the input file. Otherwise the input file
                                     // itself is overwritten before it is moved.
-                                    if (Program.GetPrivateProfileInt("setup", "useoutput", (UInt32)0, Program.zfpcash_ini) > 0)
+                                    if (Program.GetPrivateProfileInt("setup", "useoutput", 0, Program.zfpcash_ini) > 0)
                                     {
                                         Program.GetPrivateProfileString("setup", "output", "", fmn, (UInt32)fmn.Capacity, Program.zfpcash_ini);
                                         write = fmn.ToString();
@@ -480,8 +480,9 @@ namespace cash_server
         void show_systray()
         {
             // The window hides to the tray only while scanning. A paused server stays visible on
-            // the taskbar.
-            if (WindowState == FormWindowState.Minimized && checkBoxSystray.Checked && scanning)
+            // the taskbar. While the tray icon shows, restore_window is bringing the window back:
+            // under Mono its Show raises Resize while still minimized, which must not hide it again.
+            if (WindowState == FormWindowState.Minimized && checkBoxSystray.Checked && scanning && !notifyIcon1.Visible)
             {
                 notifyIcon1.Visible = true;
                 this.Hide();
