@@ -21,6 +21,7 @@ public abstract class FormFixture : IDisposable
     protected readonly List<string> messages = new List<string>();
     protected readonly Queue<DialogResult> answers = new Queue<DialogResult>();
     protected Action on_message;
+    protected Action<FormMain> on_open;
     protected FormMain form;
     readonly System.Windows.Forms.Timer answer_timer = new System.Windows.Forms.Timer { Interval = 100 };
 
@@ -32,6 +33,12 @@ public abstract class FormFixture : IDisposable
         Directory.CreateDirectory(work);
         answer_timer.Tick += (s, e) =>
         {
+            if (on_open != null && Application.OpenForms.Count > 0 && Application.OpenForms[0] is FormMain)
+            {
+                Action<FormMain> open = on_open;
+                on_open = null;
+                open((FormMain)Application.OpenForms[0]);
+            }
             foreach (Form box in Application.OpenForms)
                 if (box.GetType().Name == "MessageBoxForm" && box.Visible && box.DialogResult == DialogResult.None)
                 {
@@ -105,6 +112,21 @@ public abstract class FormFixture : IDisposable
     protected string[] Files(string sub)
     {
         return Directory.GetFiles(Path.Combine(work, sub));
+    }
+
+    protected string Sale(string name, string text)
+    {
+        File.WriteAllText(Path.Combine(work, name), text);
+        return Path.Combine(work, name);
+    }
+
+    /// <summary>Writes an executable script that records its arguments into name.args.</summary>
+    protected string Recorder(string dir, string name)
+    {
+        string script = Path.Combine(dir, name);
+        File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> \"" + script + ".args\"\n");
+        System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+        return script + ".args";
     }
 
     /// <summary>Raises a protected event method of a control, as a mouse or double-click would.</summary>

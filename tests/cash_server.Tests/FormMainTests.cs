@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Reflection;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,6 +16,17 @@ public class FormMainTests : FormFixture
         Assert.Equal("Paused", Status.Text);
         Assert.Equal("Version 1.0.0", Item("verToolStripStatusLabel").Text);
         Assert.Empty(Grid.Rows);
+    }
+
+    [Fact]
+    public void Main_with_slash_start_starts_scanning_at_once()
+    {
+        Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_work_dir, work + "\\", RegistryValueKind.String);
+        string status = null;
+        on_open = main => { status = ((StatusStrip)main.Controls["statusStrip1"]).Items["statusToolStripSplitButton"].Text; main.Close(); };
+        typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "/START" } });
+        Program.auto_start = false;
+        Assert.Equal("Started", status);
     }
 
     [Fact]
