@@ -66,7 +66,11 @@ public class FormMainTests : FormFixture
         Assert.True(Directory.Exists(Path.Combine(work, "ok")) && Directory.Exists(Path.Combine(work, "err")) && Directory.Exists(Path.Combine(work, "retry")));
         Assert.False(Find<TextBox>("textBoxWorkDir").Enabled);
         Assert.False(Find<Button>("buttonLog").Enabled);
-        ((ToolStripMenuItem)Status.DropDownItems["stopToolStripMenuItem"]).PerformClick();
+        var stop = (ToolStripMenuItem)Status.DropDownItems["stopToolStripMenuItem"];
+        Status.ShowDropDown();
+        Assert.True(((ToolStripMenuItem)Status.DropDownItems["startToolStripMenuItem"]).Checked && !stop.Checked);
+        Status.HideDropDown();
+        stop.PerformClick();
         Assert.Equal("Paused", Status.Text);
         Assert.True(Find<TextBox>("textBoxWorkDir").Enabled);
         Assert.Equal(new[] { "(Start)", "(Stop)" }, Column("col_file"));
