@@ -200,6 +200,7 @@ namespace cash_server
                 }
                 catch (Exception)
                 {
+                    dataGridView1.Rows.Remove(log);
                     busy_processing = false;
                     return;
                 }
@@ -222,6 +223,7 @@ namespace cash_server
                     Process proc = Process.Start(info);
                     proc.WaitForExit();
                     int i = proc.ExitCode;
+                    proc.Dispose();
                     if (i == 0)
                     {
                         String dir = Path.GetDirectoryName(file) + "\\" + Program.dir_ok;
@@ -244,8 +246,8 @@ namespace cash_server
                             "Invalid input file structure",
                             "Undefined error" };
                         // The exit code indexes the message table, so code 0 is never used here.
-                        // Codes past the end of the table are shown as the raw number.
-                        String msg = (proc.ExitCode < list.Length) ? list[proc.ExitCode] : "ExitCode = " + proc.ExitCode.ToString();
+                        // Negative codes and codes past the end of the table are shown as the raw number.
+                        String msg = (i >= 0 && i < list.Length) ? list[i] : "ExitCode = " + i.ToString();
                         String dir_move = Path.GetDirectoryName(file) + "\\" + Program.dir_err;
                         String ignore = "_";
                         // A leading '*' in the message table marks interface errors, where the
@@ -455,7 +457,7 @@ namespace cash_server
         {
             try
             {
-                String exe = Program.zfpcash_exe;
+                String exe = Application.StartupPath + "\\" + Program.zfpcash_exe;
                 if (!File.Exists(exe)) throw new Exception(String.Format("Missing file: {0}", exe));
                 Process.Start(exe);
             }

@@ -143,6 +143,7 @@ namespace cash_server
                     // The unpadded number is drawn right-aligned in a box 10 pixels narrower than
                     // the header, leaving a right margin.
                     e.Graphics.DrawString((e.RowIndex + number).ToString(), this.DefaultCellStyle.Font, brush, bounds, format);
+                    format.Dispose();
                 }
                 base.OnRowPostPaint(e);
             }

@@ -149,19 +149,30 @@ public class ProcessTests : FormFixture
     }
 
     [Fact]
-    public void The_setup_button_starts_the_utility_from_the_current_folder_or_says_it_is_missing()
+    public void The_setup_button_starts_the_utility_from_the_program_folder_or_says_it_is_missing()
     {
         Open();
         System.Environment.CurrentDirectory = work;
-        ToolStripItem setup = Item("toolStripDropDownButton1");
-        setup.PerformClick();
-        Assert.True(Pump(() => messages.Count == 1));
-        Assert.Equal("Missing file: zfpcash.exe", messages[0]);
+        Program.zfpcash_exe = "setup.exe";
+        string exe = Path.Combine(Application.StartupPath, Program.zfpcash_exe);
+        try
+        {
+            ToolStripItem setup = Item("toolStripDropDownButton1");
+            setup.PerformClick();
+            Assert.True(Pump(() => messages.Count == 1));
+            Assert.Equal("Missing file: " + Application.StartupPath + "\\setup.exe", messages[0]);
 
-        string args = Recorder(work, "zfpcash.exe");
-        setup.PerformClick();
-        Assert.True(Pump(() => File.Exists(args)));
-        Assert.Equal("", File.ReadAllText(args).Trim());
-        Assert.Single(messages);
+            string args = Recorder(Application.StartupPath, Program.zfpcash_exe);
+            setup.PerformClick();
+            Assert.True(Pump(() => File.Exists(args)));
+            Assert.Equal("", File.ReadAllText(args).Trim());
+            Assert.Single(messages);
+        }
+        finally
+        {
+            Program.zfpcash_exe = "zfpcash.exe";
+            File.Delete(exe);
+            File.Delete(exe + ".args");
+        }
     }
 }
