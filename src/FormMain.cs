@@ -33,14 +33,14 @@ namespace cash_server
             Version ver = Assembly.GetExecutingAssembly().GetName().Version;
             verToolStripStatusLabel.Text = String.Format("Version {0}", String.Format("{0}.{1}.{2}", ver.Major, ver.Minor, ver.Build));
             textBoxWorkDir.Text = work_dir();
-            textBoxLogFile.Text = _read_reg("LogFile");
+            textBoxLogFile.Text = _read_reg(Program.reg_log_file);
 
-            Object systray = Program.ReadRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", "MinimizeOnSystray");
+            Object systray = Program.ReadRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_systray);
             if (systray != null && systray.ToString() == "1") checkBoxSystray.Checked = true;
 
             // The command-line auto start, or the state saved when the form last closed, decides
             // whether scanning begins at once.
-            if (Program.auto_start || _read_reg("Started") == "1") start_scan(); else stop_scan();
+            if (Program.auto_start || _read_reg(Program.reg_running) == "1") start_scan(); else stop_scan();
 
             retryToolStripSplitButton.Visible = retry_files(false);
 
@@ -82,13 +82,13 @@ namespace cash_server
         }
         string _read_reg(String key)
         {
-            Object reg = Program.ReadRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", key);
+            Object reg = Program.ReadRegistry(Registry.CurrentUser, Program.reg_base, key);
             if (reg != null) return reg.ToString();
             return "";
         }
         String work_dir()
         {
-            return _read_reg("WorkDir");
+            return _read_reg(Program.reg_work_dir);
         }
         void enable_controls()
         {
@@ -132,8 +132,8 @@ namespace cash_server
                     if (!Directory.Exists(dir + Program.dir_retry)) Directory.CreateDirectory(dir + Program.dir_retry);
                     // The registry is written only when the value differs, and only after all
                     // folders were created successfully.
-                    if (work_dir() != dir) Program.WriteRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", "WorkDir", dir, RegistryValueKind.String);
-                    if (_read_reg("LogFile") != textBoxLogFile.Text) Program.WriteRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", "LogFile", textBoxLogFile.Text, RegistryValueKind.String);
+                    if (work_dir() != dir) Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_work_dir, dir, RegistryValueKind.String);
+                    if (_read_reg(Program.reg_log_file) != textBoxLogFile.Text) Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_log_file, textBoxLogFile.Text, RegistryValueKind.String);
                 }
                 catch (Exception ex) { Err(ex); return; }
                 statusToolStripSplitButton.Image = cash_server.Properties.Resources.PlayHS;
@@ -524,14 +524,14 @@ namespace cash_server
         {
             // The constructor sets the checkbox from the registry. Without this guard, that change
             // would be written straight back.
-            if(!init_form)Program.WriteRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", "MinimizeOnSystray", checkBoxSystray.Checked ? 1 : 0, RegistryValueKind.DWord);
+            if(!init_form)Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_systray, checkBoxSystray.Checked ? 1 : 0, RegistryValueKind.DWord);
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The started state is saved before stop_scan clears the flag, so the next launch
             // resumes as it was closed.
-            Program.WriteRegistry(Registry.CurrentUser, "Software\\Normevio\\Cash_Server", "Started", scanning ? 1 : 0, RegistryValueKind.DWord);
+            Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_running, scanning ? 1 : 0, RegistryValueKind.DWord);
             if (scanning) stop_scan();
             save_log();
         }
