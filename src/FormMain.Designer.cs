@@ -53,8 +53,8 @@ namespace cash_server
             this.textBoxLogFile = new System.Windows.Forms.TextBox();
             this.labelLogFile = new System.Windows.Forms.Label();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.retryToolStripSplitButton = new System.Windows.Forms.ToolStripDropDownButton();
-            this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
+            this.retryToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
+            this.setupToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
             this.dataGridView1 = new cash_server.NumberedDataGridView();
             this.col_time = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col_file = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -92,16 +92,16 @@ namespace cash_server
             this.buttonWorkDir.TabIndex = 3;
             this.buttonWorkDir.Text = "...";
             this.buttonWorkDir.UseVisualStyleBackColor = true;
-            this.buttonWorkDir.Click += new System.EventHandler(this.button1_Click);
+            this.buttonWorkDir.Click += new System.EventHandler(this.buttonWorkDir_Click);
             this.buttonWorkDir.MouseUp += new System.Windows.Forms.MouseEventHandler(this.buttonWorkDir_MouseUp);
             // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.statusToolStripSplitButton,
-            this.retryToolStripSplitButton,
+            this.retryToolStripDropDownButton,
             this.emptyToolStripStatusLabel,
-            this.toolStripDropDownButton1,
+            this.setupToolStripDropDownButton,
             this.verToolStripStatusLabel});
             this.statusStrip1.Location = new System.Drawing.Point(0, 344);
             this.statusStrip1.Name = "statusStrip1";
@@ -241,27 +241,27 @@ namespace cash_server
             this.saveFileDialog1.Filter = "Log Files|*.log;*.txt|All Files|*.*";
             this.saveFileDialog1.OverwritePrompt = false;
             // 
-            // retryToolStripSplitButton
+            // retryToolStripDropDownButton
             // 
-            this.retryToolStripSplitButton.Image = global::cash_server.Properties.Resources.RepeatHS;
-            this.retryToolStripSplitButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.retryToolStripSplitButton.Name = "retryToolStripSplitButton";
-            this.retryToolStripSplitButton.ShowDropDownArrow = false;
-            this.retryToolStripSplitButton.Size = new System.Drawing.Size(119, 20);
-            this.retryToolStripSplitButton.Text = "Retry Ignored Files";
-            this.retryToolStripSplitButton.Click += new System.EventHandler(this.retryToolStripSplitButton_Click);
+            this.retryToolStripDropDownButton.Image = global::cash_server.Properties.Resources.RepeatHS;
+            this.retryToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.retryToolStripDropDownButton.Name = "retryToolStripDropDownButton";
+            this.retryToolStripDropDownButton.ShowDropDownArrow = false;
+            this.retryToolStripDropDownButton.Size = new System.Drawing.Size(119, 20);
+            this.retryToolStripDropDownButton.Text = "Retry Ignored Files";
+            this.retryToolStripDropDownButton.Click += new System.EventHandler(this.retryToolStripDropDownButton_Click);
             // 
-            // toolStripDropDownButton1
+            // setupToolStripDropDownButton
             // 
-            this.toolStripDropDownButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripDropDownButton1.Image = global::cash_server.Properties.Resources.gear_1;
-            this.toolStripDropDownButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripDropDownButton1.Name = "toolStripDropDownButton1";
-            this.toolStripDropDownButton1.ShowDropDownArrow = false;
-            this.toolStripDropDownButton1.Size = new System.Drawing.Size(20, 20);
-            this.toolStripDropDownButton1.Text = "Zfpcash Setup";
-            this.toolStripDropDownButton1.Click += new System.EventHandler(this.toolStripDropDownButton1_Click);
-            this.toolStripDropDownButton1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.toolStripDropDownButton1_MouseUp);
+            this.setupToolStripDropDownButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.setupToolStripDropDownButton.Image = global::cash_server.Properties.Resources.gear_1;
+            this.setupToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.setupToolStripDropDownButton.Name = "setupToolStripDropDownButton";
+            this.setupToolStripDropDownButton.ShowDropDownArrow = false;
+            this.setupToolStripDropDownButton.Size = new System.Drawing.Size(20, 20);
+            this.setupToolStripDropDownButton.Text = "Zfpcash Setup";
+            this.setupToolStripDropDownButton.Click += new System.EventHandler(this.setupToolStripDropDownButton_Click);
+            this.setupToolStripDropDownButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.setupToolStripDropDownButton_MouseUp);
             // 
             // dataGridView1
             // 
@@ -289,7 +289,7 @@ namespace cash_server
             this.dataGridView1.RowHeadersWidth = 50;
             this.dataGridView1.Size = new System.Drawing.Size(592, 210);
             this.dataGridView1.TabIndex = 0;
-            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
+            this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
             // 
             // col_time
             // 
@@ -332,8 +332,8 @@ namespace cash_server
             this.Name = "FormMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ZFPCash Server";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
+            this.Resize += new System.EventHandler(this.FormMain_Resize);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.contextMenuStrip1.ResumeLayout(false);
@@ -357,7 +357,7 @@ namespace cash_server
         private System.Windows.Forms.Timer timerLostFiles;
         private System.Windows.Forms.ToolStripStatusLabel emptyToolStripStatusLabel;
         private System.Windows.Forms.ToolStripStatusLabel verToolStripStatusLabel;
-        private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButton1;
+        private System.Windows.Forms.ToolStripDropDownButton setupToolStripDropDownButton;
         private System.Windows.Forms.CheckBox checkBoxSystray;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
@@ -371,6 +371,6 @@ namespace cash_server
         private System.Windows.Forms.TextBox textBoxLogFile;
         private System.Windows.Forms.Label labelLogFile;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private System.Windows.Forms.ToolStripDropDownButton retryToolStripSplitButton;
+        private System.Windows.Forms.ToolStripDropDownButton retryToolStripDropDownButton;
     }
 }

@@ -42,7 +42,7 @@ namespace cash_server
             // whether scanning begins at once.
             if (Program.auto_start || _read_reg(Program.reg_running) == "1") start_scan(); else stop_scan();
 
-            retryToolStripSplitButton.Visible = retry_files(false);
+            retryToolStripDropDownButton.Visible = retry_files(false);
 
             init_form = false;
         }
@@ -277,7 +277,7 @@ namespace cash_server
                                     continue;
                                 case DialogResult.Ignore:
                                     dir_move = Path.GetDirectoryName(file) + "\\" + Program.dir_retry;
-                                    retryToolStripSplitButton.Visible = true;
+                                    retryToolStripDropDownButton.Visible = true;
                                     String[] list2 = File.ReadAllLines(file);
                                     String write = file;
                                     StringBuilder fmn = new StringBuilder(512);
@@ -400,7 +400,7 @@ namespace cash_server
         }
         #endregion
         #region EVENTS
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonWorkDir_Click(object sender, EventArgs e)
         {
             folderBrowserDialog1.SelectedPath = textBoxWorkDir.Text;
             folderBrowserDialog1.Description = labelWorkDir.Text;
@@ -453,7 +453,7 @@ namespace cash_server
             stopToolStripMenuItem.Checked = !scanning;
         }
 
-        private void toolStripDropDownButton1_Click(object sender, EventArgs e)
+        private void setupToolStripDropDownButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -464,7 +464,7 @@ namespace cash_server
             catch (Exception ex) { Err(ex); }
         }
 
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && dataGridView1[e.ColumnIndex, e.RowIndex].Tag != null)
                 MessageBox.Show(dataGridView1[e.ColumnIndex, e.RowIndex].Tag.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -495,7 +495,7 @@ namespace cash_server
             restore_window();
         }
 
-        private void Form1_Resize(object sender, EventArgs e)
+        private void FormMain_Resize(object sender, EventArgs e)
         {
             show_systray();
         }
@@ -527,7 +527,7 @@ namespace cash_server
             if(!init_form)Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_systray, checkBoxSystray.Checked ? 1 : 0, RegistryValueKind.DWord);
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The started state is saved before stop_scan clears the flag, so the next launch
             // resumes as it was closed.
@@ -536,7 +536,7 @@ namespace cash_server
             save_log();
         }
 
-        private void toolStripDropDownButton1_MouseUp(object sender, MouseEventArgs e)
+        private void setupToolStripDropDownButton_MouseUp(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -564,9 +564,9 @@ namespace cash_server
             }
         }
 
-        private void retryToolStripSplitButton_Click(object sender, EventArgs e)
+        private void retryToolStripDropDownButton_Click(object sender, EventArgs e)
         {
-            retryToolStripSplitButton.Visible = retry_files(true);
+            retryToolStripDropDownButton.Visible = retry_files(true);
         }
         #endregion
     }

@@ -26,7 +26,7 @@ public class ExplorerTests : FormFixture
     public void A_right_click_on_the_setup_button_opens_the_program_folder()
     {
         Open();
-        Raise(Item("toolStripDropDownButton1"), "OnMouseUp", Right);
+        Raise(Item("setupToolStripDropDownButton"), "OnMouseUp", Right);
         Assert.True(Pump(() => File.Exists(args)));
         Assert.Equal(Application.StartupPath, File.ReadAllText(args).Trim());
     }

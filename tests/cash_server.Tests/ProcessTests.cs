@@ -75,7 +75,7 @@ public class ProcessTests : FormFixture
         Assert.DoesNotContain("~20200101", Files("retry")[0]);
         Assert.Equal(new[] { "S,1,123456,1,Ok", "T,2,123456,2,Ok" }, File.ReadAllLines(Files("retry")[0]));
         Assert.Contains("Ignored> Cannot open serial port", Column("col_status"));
-        Assert.True(Item("retryToolStripSplitButton").Visible);
+        Assert.True(Item("retryToolStripDropDownButton").Visible);
     }
 
     [Fact]
@@ -113,7 +113,7 @@ public class ProcessTests : FormFixture
         File.WriteAllText(Path.Combine(work, "retry", "sale~20200101000000000.inp"), sale);
         Program.WriteRegistry(Registry.CurrentUser, Program.reg_base, Program.reg_work_dir, work + "\\", RegistryValueKind.String);
         Open();
-        ToolStripItem retry = Item("retryToolStripSplitButton");
+        ToolStripItem retry = Item("retryToolStripDropDownButton");
         Assert.True(retry.Visible);
         retry.PerformClick();
         Assert.True(File.Exists(Path.Combine(work, "sale~20200101000000000.inp")));
@@ -157,7 +157,7 @@ public class ProcessTests : FormFixture
         string exe = Path.Combine(Application.StartupPath, Program.zfpcash_exe);
         try
         {
-            ToolStripItem setup = Item("toolStripDropDownButton1");
+            ToolStripItem setup = Item("setupToolStripDropDownButton");
             setup.PerformClick();
             Assert.True(Pump(() => messages.Count == 1));
             Assert.Equal("Missing file: " + Application.StartupPath + "\\setup.exe", messages[0]);
