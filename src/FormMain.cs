@@ -31,7 +31,7 @@ namespace cash_server
             // watch pattern.
             if (tmp.Length > 0) filter = Path.GetFileName(tmp.ToString());
             Version ver = Assembly.GetExecutingAssembly().GetName().Version;
-            verToolStripStatusLabel.Text = String.Format("Version {0}", String.Format("{0}.{1}.{2}", ver.Major, ver.Minor, ver.Build));
+            verToolStripStatusLabel.Text = String.Format("Version {0}.{1}.{2}", ver.Major, ver.Minor, ver.Build);
             textBoxWorkDir.Text = work_dir();
             textBoxLogFile.Text = _read_reg(Program.reg_log_file);
 
@@ -145,11 +145,11 @@ namespace cash_server
             }
             enable_controls();
         }
-        ServerFileWatcher create_fsw(String path, String filter0)
+        ServerFileWatcher create_fsw(String path, String pattern)
         {
             ServerFileWatcher fsw = new ServerFileWatcher();        // File System Watcher 
             fsw.Path = path;                                        // Путь  
-            fsw.Filter = filter0;                                   // Фильтр файлов
+            fsw.Filter = pattern;                                   // Фильтр файлов
             // Watcher events are marshalled onto the UI thread, so they can touch controls and the
             // scanning flags.
             fsw.SynchronizingObject = this;
@@ -222,9 +222,9 @@ namespace cash_server
                     Application.DoEvents();
                     Process proc = Process.Start(info);
                     proc.WaitForExit();
-                    int i = proc.ExitCode;
+                    int exit_code = proc.ExitCode;
                     proc.Dispose();
-                    if (i == 0)
+                    if (exit_code == 0)
                     {
                         String dir = Path.GetDirectoryName(file) + "\\" + Program.dir_ok;
                         // A successful file goes to the OK folder as its name, "_", a 17-digit
@@ -247,7 +247,7 @@ namespace cash_server
                             "Undefined error" };
                         // The exit code indexes the message table, so code 0 is never used here.
                         // Negative codes and codes past the end of the table are shown as the raw number.
-                        String msg = (i >= 0 && i < list.Length) ? list[i] : "ExitCode = " + i.ToString();
+                        String msg = (exit_code >= 0 && exit_code < list.Length) ? list[exit_code] : "ExitCode = " + exit_code.ToString();
                         String dir_move = Path.GetDirectoryName(file) + "\\" + Program.dir_err;
                         String ignore = "_";
                         // A leading '*' in the message table marks interface errors, where the
@@ -278,7 +278,7 @@ namespace cash_server
                                 case DialogResult.Ignore:
                                     dir_move = Path.GetDirectoryName(file) + "\\" + Program.dir_retry;
                                     retryToolStripDropDownButton.Visible = true;
-                                    String[] list2 = File.ReadAllLines(file);
+                                    String[] lines = File.ReadAllLines(file);
                                     String write = file;
                                     StringBuilder fmn = new StringBuilder(512);
                                     Program.GetPrivateProfileString("setup", "fmnumber", "", fmn, (UInt32)fmn.Capacity, Program.zfpcash_ini);
@@ -297,15 +297,15 @@ namespace cash_server
                                     // Any fiscal-memory number that is not exactly 6 characters,
                                     // including an empty one, is replaced by the default.
                                     if (fmnumber.Length != 6) fmnumber = "123456";
-                                    for (int x = 0; x < list2.Length; x++)
+                                    for (int x = 0; x < lines.Length; x++)
                                     {
                                         // Each "______,_,__" placeholder becomes the fiscal-memory
                                         // number, a digit, and "Ok". The digit is the 1-based line
                                         // number mod 10, so with the default number, line 1 gives
                                         // "123456,1,Ok" and line 10 gives "123456,0,Ok".
-                                        list2[x] = list2[x].Replace("______,_,__", String.Format("{0},{1},Ok", fmnumber, (x + 1) % 10));
+                                        lines[x] = lines[x].Replace("______,_,__", String.Format("{0},{1},Ok", fmnumber, (x + 1) % 10));
                                     }
-                                    File.WriteAllLines(write, list2);
+                                    File.WriteAllLines(write, lines);
                                     ignore = "~";
                                     msg = "Ignored> " + msg.TrimStart('*');
                                     break;

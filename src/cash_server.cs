@@ -122,11 +122,10 @@ namespace cash_server
                 // are hidden.
                 if (!this.Rows[e.RowIndex].IsNewRow && this.RowHeadersVisible)
                 {
-                    int number = 1;
                     // Row numbers are one-based and padded to at least four digits only for
                     // measuring, e.g. row index 6 measures "0007", so the header width stays
                     // stable up to 9999 rows.
-                    string text = (e.RowIndex + number).ToString();
+                    string text = (e.RowIndex + 1).ToString();
                     while (text.Length < 4) text = "0" + text;
 
                     SizeF size = e.Graphics.MeasureString(text, this.DefaultCellStyle.Font);
@@ -135,14 +134,12 @@ namespace cash_server
                     if (this.RowHeadersWidth < (int)(size.Width + 20))
                         this.RowHeadersWidth = (int)(size.Width + 20);
 
-                    Brush brush = SystemBrushes.ControlText;
-
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Far;
                     RectangleF bounds = new RectangleF(e.RowBounds.Location.X, e.RowBounds.Location.Y + (e.RowBounds.Height - size.Height) / 2f, RowHeadersWidth - 10, size.Height);
                     // The unpadded number is drawn right-aligned in a box 10 pixels narrower than
                     // the header, leaving a right margin.
-                    e.Graphics.DrawString((e.RowIndex + number).ToString(), this.DefaultCellStyle.Font, brush, bounds, format);
+                    e.Graphics.DrawString((e.RowIndex + 1).ToString(), this.DefaultCellStyle.Font, SystemBrushes.ControlText, bounds, format);
                     format.Dispose();
                 }
                 base.OnRowPostPaint(e);
